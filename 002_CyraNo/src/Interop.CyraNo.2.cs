@@ -1,0 +1,57 @@
+#pragma warning disable 1591
+
+namespace CyraNo {
+    using System;
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.ComTypes;
+
+
+    /// <summary>
+    ///The _IZenmeroBarcodeReaderEvents_EventProvider class is used to provide the Event interface to the client..
+    ///</summary>
+  internal sealed partial class _IZenmeroBarcodeReaderEvents_EventProvider : _IZenmeroBarcodeReaderEvents_Event, IDisposable
+  {
+        #region Local Variables
+        private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+        private System.Collections.ArrayList m_aEventSinkHelpers;
+        private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+        #endregion
+
+        #region Initialization Code
+        private void Init()
+        {
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmpConnectionPoint = null;
+            System.Guid tmpIID = new System.Guid(new byte[] { 0x5C, 0x10, 0xD0, 0x5B, 0x93, 0x4E, 0x0E, 0x46, 0x9A, 0x04, 0xDA, 0xEF, 0x8E, 0x1C, 0x8C, 0x46 });
+            // Throws if the container offers no connection point for this IID.
+            m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
+            m_ConnectionPoint = tmpConnectionPoint;
+            // Created only after the lookup succeeds, so a failed lookup leaves the list null.
+            m_aEventSinkHelpers = new System.Collections.ArrayList();
+        }
+        #endregion
+
+        #region Constructor(s)
+        //
+        // Constructor for the EventProvider.
+        //
+        public _IZenmeroBarcodeReaderEvents_EventProvider(object RCWObj)
+        {
+            // The cast throws InvalidCastException if RCWObj does not implement
+            // IConnectionPointContainer. Init is not called here, so the connection point and
+            // helper list stay null until it runs.
+            m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)RCWObj;
+        }
+        #endregion
+
+        #region Event _IZenmeroBarcodeReaderEvents_Event Implementation
+        public void Dispose()
+        {
+            Finalize();
+            // Keeps the finalizer from running again for an object already cleaned up.
+            GC.SuppressFinalize(this);
+        }
+        #endregion
+  }
+}
+
+#pragma warning restore 1591
