@@ -50,6 +50,16 @@ namespace CyraNo {
             // Keeps the finalizer from running again for an object already cleaned up.
             GC.SuppressFinalize(this);
         }
+
+        public void Finalize()
+        {
+            if (m_ConnectionPoint == null)
+                return;
+            foreach (_IZenmeroBarcodeReaderEvents_SinkHelper helper in m_aEventSinkHelpers)
+                m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+            Marshal.ReleaseComObject(m_ConnectionPoint);
+            m_ConnectionPoint = null;
+        }
         #endregion
   }
 }

@@ -4,6 +4,21 @@ namespace CyraNo
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
+    [ComImport, Guid("5BD0105C-4E93-460E-9A04-DAEF8E1C8C46"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
+    public interface _IZenmeroBarcodeReaderEvents
+    {
+    }
+
+    [ComVisible(false), ComEventInterface(typeof(_IZenmeroBarcodeReaderEvents), typeof(_IZenmeroBarcodeReaderEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _IZenmeroBarcodeReaderEvents_Event
+    {
+    }
+
+    [ComImport, Guid("49EB7C97-9D6A-43EF-A03D-15FBE5F6DA9E"), CoClass(typeof(ZenmeroBarcodeReaderClass))]
+    public interface ZenmeroBarcodeReader : IZenmeroBarcodeReader, _IZenmeroBarcodeReaderEvents_Event
+    {
+    }
+
     [TypeLibType(TypeLibTypeFlags.FHidden), ClassInterface(ClassInterfaceType.None)]
     public sealed class _IZenmeroBarcodeReaderEvents_SinkHelper : _IZenmeroBarcodeReaderEvents
     {
