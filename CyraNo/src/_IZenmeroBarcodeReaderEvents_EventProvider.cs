@@ -20,11 +20,9 @@ namespace CyraNo {
         #region Initialization Code
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmpConnectionPoint = null;
-            System.Guid tmpIID = new System.Guid(new byte[] { 0x5C, 0x10, 0xD0, 0x5B, 0x93, 0x4E, 0x0E, 0x46, 0x9A, 0x04, 0xDA, 0xEF, 0x8E, 0x1C, 0x8C, 0x46 });
+            System.Guid tmpIID = typeof(_IZenmeroBarcodeReaderEvents).GUID;
             // Throws if the container offers no connection point for this IID.
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
-            m_ConnectionPoint = tmpConnectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out m_ConnectionPoint);
             // Created only after the lookup succeeds, so a failed lookup leaves the list null.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
