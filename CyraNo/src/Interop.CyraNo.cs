@@ -34,10 +34,9 @@ namespace CyraNo
     }
 
     /// <summary>
-    /// 0x1000 | 0x80 | 0x40 combines FDispatchable, FNonExtensible and FDual, so the interface can
-    /// be called both through its vtable and through IDispatch.
+    /// FDual lets the interface be called both through its vtable and through IDispatch.
     /// </summary>
-    [ComImport, Guid("49EB7C97-9D6A-43EF-A03D-15FBE5F6DA9E"), TypeLibType((short) (0x1000 | 0x80 | 0x40))]
+    [ComImport, Guid("49EB7C97-9D6A-43EF-A03D-15FBE5F6DA9E"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual)]
     public interface IZenmeroBarcodeReader
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
